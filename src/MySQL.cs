@@ -338,7 +338,7 @@ namespace UpDate
                 btrans = true;
                 Connect();
             }
-            Cmd.CommandType = CommandType.StoredProcedure;
+            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "msdb.dbo.sp_start_job";
             SqlParameter param = Cmd.Parameters.AddWithValue("@job_name", Job_Name);
             using (SqlCommand _Cmd = Cmd)
