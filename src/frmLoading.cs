@@ -202,7 +202,7 @@ namespace UpDate
 			StreamReader sr = new StreamReader(WebRequest.Create(url).GetResponse().GetResponseStream());
 			try
 			{
-				StreamWriter sw = new StreamWriter(url.Substring(url.LastIndexOf('/')));
+				StreamWriter sw = new StreamWriter(url.Substring(url.LastIndexOf('/') + 1));
 				try
 				{
 					sw.Write(sr.ReadToEnd());

@@ -51,23 +51,8 @@ namespace UpDate.Tests
         }
     }
 
-    public class InitializeTests : IDisposable
+    public class InitializeTests : WorkingFolder
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "update-init-" + Guid.NewGuid().ToString("N"));
-        readonly string old = Environment.CurrentDirectory;
-
-        public InitializeTests()
-        {
-            Directory.CreateDirectory(folder);
-            Environment.CurrentDirectory = folder;
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = old;
-            Directory.Delete(folder, true);
-        }
-
         [Fact]
         public void Reads_server_database_user_and_password_from_update_ini()
         {
