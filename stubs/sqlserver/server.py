@@ -268,9 +268,12 @@ class Session(socketserver.BaseRequestHandler):
     def exists(self, name):
         return name.lower() == "master" or os.path.exists(self.file(name))
 
-    def open(self, name):
+    def require(self, name):
         if not self.exists(name):
             raise SqlError(911, "Database '%s' does not exist. Make sure that the name is entered correctly." % name)
+
+    def open(self, name):
+        self.require(name)
         if self.conn:
             self.conn.close()
         self.conn = sqlite3.connect(self.file(name), isolation_level=None, timeout=30, check_same_thread=False)
@@ -296,8 +299,7 @@ class Session(socketserver.BaseRequestHandler):
         if kind == "create":
             sqlite3.connect(self.file(name)).close()
         elif kind == "backup":
-            if not self.exists(name):
-                raise SqlError(911, "Database '%s' does not exist. Make sure that the name is entered correctly." % name)
+            self.require(name)
             self.copy(self.file(name), host_path(unquote_literal(args[1])))
         elif kind == "restore":
             path = host_path(unquote_literal(args[1]))
