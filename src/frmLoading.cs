@@ -17,6 +17,8 @@ namespace UpDate
 
 		public string sDefaultServer = "";
 
+		private string sTextBoxValue = "";
+
 		private IContainer components;
 
 		private TextProgressBar textPrg;
@@ -27,11 +29,11 @@ namespace UpDate
 		{
 			get
 			{
-				return this.sDefaultServer;
+				return this.sTextBoxValue;
 			}
 			set
 			{
-				this.sDefaultServer = value;
+				this.sTextBoxValue = value;
 			}
 		}
 
@@ -112,7 +114,10 @@ namespace UpDate
 								request.Timeout = 1500;
 								request.ReadWriteTimeout = 1500;
 								request.UserAgent = "Mozilla/4.0 (compatible; MSIE 11.0; Windows NT 10.0; .NET4.00C; .NET4.00E; StumbleUpon/1.6543)";
-								if ((int)((HttpWebResponse)request.GetResponse()).StatusCode == 200)
+								HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+								HttpStatusCode status = response.StatusCode;
+								response.Close();
+								if ((int)status == 200)
 								{
 									found = true;
 									this.sDefaultServer = servers[index];
@@ -156,7 +161,7 @@ namespace UpDate
 									index = servers.Length + 1;
 									Environment.Exit(0);
 								}
-								this.sDefaultServer = null;
+								this.sDefaultServer = servers[0];
 							}
 						}
 						catch (Exception ex)
@@ -288,7 +293,7 @@ namespace UpDate
 			if (this._downloadedData != null && this._downloadedData.Length != 0)
 			{
 				Application.DoEvents();
-				FileStream fileStream = new FileStream(fileName, FileMode.Create);
+				FileStream fileStream = new FileStream(Application.StartupPath + "\\" + fileName, FileMode.Create);
 				fileStream.Write(this._downloadedData, 0, this._downloadedData.Length);
 				fileStream.Close();
 				return;
@@ -375,7 +380,7 @@ namespace UpDate
 			try
 			{
 				web.Timeout = 1100;
-				web.DownloadFile(aURL, "config.ini");
+				web.DownloadFile(aURL, Application.StartupPath + "\\config.ini");
 			}
 			finally
 			{

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace UpDate.Tests
@@ -9,15 +10,18 @@ namespace UpDate.Tests
         const string served = "[Setting]\r\nserver=http://update-server.example/\r\n";
 
         [Fact]
-        public void GetUpdateini_saves_the_servers_config_ini_in_the_working_folder()
+        public void GetUpdateini_saves_the_servers_config_ini_in_the_program_folder()
         {
+            string saved = Path.Combine(Application.StartupPath, "config.ini");
             using (frmLoading form = new frmLoading())
             {
                 form.sDefaultServer = "http://update-server.example/";
                 form.GetUpdateini();
                 Assert.Equal("Update finished", form.TextBoxValue);
+                Assert.Equal("http://update-server.example/", form.defaultServer());
             }
-            Assert.Equal(served, File.ReadAllText(Path.Combine(folder, "config.ini")));
+            Assert.Equal(served, File.ReadAllText(saved));
+            File.Delete(saved);
         }
 
         [Fact]
