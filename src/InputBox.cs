@@ -68,9 +68,10 @@ namespace UpDate
             MenuQueue.CopyContext(form, RegistrySettings.ConnectImage(3408) != 0);
             ControlDictionary.CopyContext(form, buttonOk);
             StoreAttribute.ConnectImage(form, buttonCancel);
+            BuilderStack.ConnectImage(form, MemoryList.ConnectImage(FunctionFactory.ConnectImage(3886), RegistrySettings.ReadSingle(3412), (FontStyle)RegistrySettings.ConnectImage(3416), (GraphicsUnit)RegistrySettings.ConnectImage(3420), (byte)RegistrySettings.ConnectImage(3424)));
             DialogResult dialogResult = FunctionInfo.CopyContext(form);
             value = DockingPaneStream.ConnectImage(textBox);
-            BuilderStack.ConnectImage(form, MemoryList.ConnectImage(FunctionFactory.ConnectImage(3886), RegistrySettings.ReadSingle(3412), (FontStyle)RegistrySettings.ConnectImage(3416), (GraphicsUnit)RegistrySettings.ConnectImage(3420), (byte)RegistrySettings.ConnectImage(3424)));
+            BuilderDictionary.ConnectImage(form);
 
             return dialogResult;
         }
