@@ -64,10 +64,10 @@ namespace UpDate
                         }
                     }
                 }
-                else
+                if (File.Exists(path_ + "\\" + ini_file))
                 {
                     sr = new StreamReader(path_ + "\\" + ini_file);
-                    string line = sr.ReadLine();
+                    string line = sr.ReadLine() ?? "";
                     string[] spl1 = line.Split('\t');
                     char[] splitchar = { '=' };
                     string[] spl2 = spl1[0].Split(splitchar);
@@ -138,7 +138,7 @@ namespace UpDate
             }
             catch
             {
-                if (Con.State != System.Data.ConnectionState.Closed)
+                if (Con.State == System.Data.ConnectionState.Closed)
                 {
                     if (show_error)
                     {
@@ -261,10 +261,16 @@ namespace UpDate
             DataTable Da = new DataTable();
             Cmd.CommandTimeout = 0;
             Cmd.CommandText = Sql;
-            int i = Dad.Fill(Da);
-            if (btrans)
+            try
             {
-                Disconnect();
+                int i = Dad.Fill(Da);
+            }
+            finally
+            {
+                if (btrans)
+                {
+                    Disconnect();
+                }
             }
 
             return Da;
@@ -281,10 +287,16 @@ namespace UpDate
 
             DataSet ds = new DataSet();
             Cmd.CommandText = Sql;
-            int i = Dad.Fill(ds, "DataSet_");
-            if (btrans)
+            try
             {
-                Disconnect();
+                int i = Dad.Fill(ds, "DataSet_");
+            }
+            finally
+            {
+                if (btrans)
+                {
+                    Disconnect();
+                }
             }
 
             return ds;
@@ -301,13 +313,19 @@ namespace UpDate
             }
 
             Cmd.CommandText = Sql;
-            using (SqlCommand _Cmd = Cmd)
+            try
             {
-                int i = _Cmd.ExecuteNonQuery();
+                using (SqlCommand _Cmd = Cmd)
+                {
+                    int i = _Cmd.ExecuteNonQuery();
+                }
             }
-            if (btrans)
+            finally
             {
-                Disconnect();
+                if (btrans)
+                {
+                    Disconnect();
+                }
             }
         }
         public int intDoCommand(string Sql)
@@ -320,13 +338,19 @@ namespace UpDate
                 Connect();
             }
             Cmd.CommandText = Sql;
-            using (SqlCommand _Cmd = Cmd)
+            try
             {
-                returnValue = _Cmd.ExecuteNonQuery();
+                using (SqlCommand _Cmd = Cmd)
+                {
+                    returnValue = _Cmd.ExecuteNonQuery();
+                }
             }
-            if (btrans)
+            finally
             {
-                Disconnect();
+                if (btrans)
+                {
+                    Disconnect();
+                }
             }
             return returnValue;
         }
@@ -341,13 +365,21 @@ namespace UpDate
             Cmd.CommandType = System.Data.CommandType.StoredProcedure;
             Cmd.CommandText = "msdb.dbo.sp_start_job";
             SqlParameter param = Cmd.Parameters.AddWithValue("@job_name", Job_Name);
-            using (SqlCommand _Cmd = Cmd)
+            try
             {
-                int i = _Cmd.ExecuteNonQuery();
+                using (SqlCommand _Cmd = Cmd)
+                {
+                    int i = _Cmd.ExecuteNonQuery();
+                }
             }
-            if (btrans)
+            finally
             {
-                Disconnect();
+                Cmd.Parameters.Remove(param);
+                Cmd.CommandType = System.Data.CommandType.Text;
+                if (btrans)
+                {
+                    Disconnect();
+                }
             }
         }
 
@@ -361,10 +393,16 @@ namespace UpDate
             }
             DataTable Da = new DataTable();
             Cmd.CommandText = Sql;
-            int i = Dad.Fill(Da);
-            if (btrans)
+            try
             {
-                Disconnect();
+                int i = Dad.Fill(Da);
+            }
+            finally
+            {
+                if (btrans)
+                {
+                    Disconnect();
+                }
             }
 
 
@@ -375,13 +413,15 @@ namespace UpDate
         }
         public void CommandStoreImage(string Sql, string column, byte[] imageData)
         {
-            SqlConnection sqlCon = new SqlConnection(ConnectionString_);
-            SqlCommand cmd = new SqlCommand(Sql, sqlCon);
-            SqlParameter pic = cmd.Parameters.Add(new SqlParameter(column, imageData));
-            sqlCon.Open();
+            using (SqlConnection sqlCon = new SqlConnection(ConnectionString_))
+            using (SqlCommand cmd = new SqlCommand(Sql, sqlCon))
+            {
+                SqlParameter pic = cmd.Parameters.Add(new SqlParameter(column, imageData));
+                sqlCon.Open();
 
-            int Returnvalue = cmd.ExecuteNonQuery();
-            sqlCon.Close();
+                int Returnvalue = cmd.ExecuteNonQuery();
+                sqlCon.Close();
+            }
         }
         public void Disconnect()
         {
@@ -511,7 +551,9 @@ namespace UpDate
                 HourMinute = HourMinute.Replace("-", "");
                 minus_ = true;
             }
-            int minute = Int32.Parse(HourMinute.Substring(0, HourMinute.Length - 3)) * 60 + Int32.Parse(HourMinute.Substring(HourMinute.Length - 2, 2));
+            if (HourMinute == "")
+                return 0;
+            int minute = Int32.Parse("0" + HourMinute.Substring(0, HourMinute.Length - 3)) * 60 + Int32.Parse(HourMinute.Substring(HourMinute.Length - 2, 2));
             if (minus_)
                 return (-minute);
             else
@@ -612,7 +654,7 @@ namespace UpDate
                       12, 1, 1, 1);
                 string[] spl = { "", "", "" };
                 int i = dt.Day;
-                spl[0] = i.ToString();
+                spl[0] = i.ToString().PadLeft(2, '0');
                 spl[0] += "/";
 
                 i = dt.Month;

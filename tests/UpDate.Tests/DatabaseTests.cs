@@ -119,6 +119,7 @@ namespace UpDate.Tests
             Insert(sql, "first");
             sql.DoJob(job);
             Assert.Equal(0, Count(new MySQl()));
+            Assert.Equal(0, Count(sql));
         }
 
         [Fact]

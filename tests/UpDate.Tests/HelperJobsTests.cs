@@ -32,6 +32,9 @@ namespace UpDate.Tests
             Assert.Equal(":45-", MySQl.min_2_time(-45));
             Assert.Equal("--", MySQl.min_2_time(0));
             Assert.Equal(90, MySQl.time_mul("01:00", "02:30"));
+            Assert.Equal(-45, MySQl.time_2_min(MySQl.min_2_time(-45)));
+            Assert.Equal(0, MySQl.time_2_min(MySQl.min_2_time(0)));
+            Assert.Equal(0, MySQl.time_2_min("__:__"));
         }
 
         [Fact]
@@ -41,6 +44,7 @@ namespace UpDate.Tests
             Assert.Equal("1403/01/01", MySQl.En2Fa_Date(2024, 3, 20));
             Assert.Equal("", MySQl.En2Fa_Date("bad"));
             Assert.Equal("20/03/2024", MySQl.Fa2En_Date("01/01/1403"));
+            Assert.Equal("05/04/2024", MySQl.Fa2En_Date("17/01/1403"));
         }
 
         [Fact]
@@ -66,6 +70,7 @@ namespace UpDate.Tests
         {
             Assert.True(new MySQl().initialize());
             Assert.Equal("ServerName=" + Environment.MachineName + "\\SQLEXPRESS", File.ReadAllText(Path.Combine(folder, "update.ini")).TrimEnd());
+            Assert.Contains("Data Source=" + Environment.MachineName + "\\SQLEXPRESS;", MySQl.ConnectionString_);
         }
 
         [Fact]
