@@ -362,7 +362,7 @@ namespace UpDate
                 btrans = true;
                 Connect();
             }
-            Cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            Cmd.CommandType = CommandType.StoredProcedure;
             Cmd.CommandText = "msdb.dbo.sp_start_job";
             SqlParameter param = Cmd.Parameters.AddWithValue("@job_name", Job_Name);
             try
@@ -375,7 +375,7 @@ namespace UpDate
             finally
             {
                 Cmd.Parameters.Remove(param);
-                Cmd.CommandType = System.Data.CommandType.Text;
+                Cmd.CommandType = CommandType.Text;
                 if (btrans)
                 {
                     Disconnect();
