@@ -9,12 +9,12 @@ namespace UpDate
     sealed class FunctionFactory
     {
         internal readonly int reserved;
-        internal static readonly byte[] childUserData;
+        internal static readonly byte[] table;
 
         #region Constructor
         static FunctionFactory()
         {
-            if (childUserData == null)
+            if (table == null)
             {
                 // resolve the resource name
                 string resourceName = "VXBEYXRlJA==";
@@ -25,7 +25,7 @@ namespace UpDate
                 System.IO.Stream tempstr = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
 
                 // load the required object
-                childUserData = QueueScope.ConnectImage(97L, tempstr);
+                table = QueueScope.Load(97L, tempstr);
             }
         }
 
@@ -33,28 +33,28 @@ namespace UpDate
         { }
         #endregion
 
-        #region ConnectImage
-        internal static string ConnectImage(int offset)
+        #region ReadString
+        internal static string ReadString(int offset)
         {
             // get the data length
             int length = 0;
-            if ((childUserData[offset] & 0x80) == 0)
+            if ((table[offset] & 0x80) == 0)
             {
-                length = childUserData[offset];
+                length = table[offset];
                 offset++;
             }
-            else if ((childUserData[offset] & 0x40) == 0)
+            else if ((table[offset] & 0x40) == 0)
             {
-                length = (childUserData[offset] & ~0x80) << 8;
-                length |= childUserData[offset + 1];
+                length = (table[offset] & ~0x80) << 8;
+                length |= table[offset + 1];
                 offset += 2;
             }
             else
             {
-                length = (childUserData[offset] & ~0xC0) << 24;
-                length |= childUserData[offset + 1] << 16;
-                length |= childUserData[offset + 2] << 8;
-                length |= (childUserData[offset + 3]);
+                length = (table[offset] & ~0xC0) << 24;
+                length |= table[offset + 1] << 16;
+                length |= table[offset + 2] << 8;
+                length |= (table[offset + 3]);
                 offset += 4;
             }
 
@@ -65,7 +65,7 @@ namespace UpDate
             }
 
             // create the resulting string
-            string result = System.Text.Encoding.Unicode.GetString(childUserData, offset, length);
+            string result = System.Text.Encoding.Unicode.GetString(table, offset, length);
             return String.Intern(result);
         }
         #endregion

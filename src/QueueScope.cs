@@ -8,7 +8,7 @@ namespace UpDate
 {
     sealed class QueueScope
     {
-        internal static byte[] ConnectImage(long key, Stream stream)
+        internal static byte[] Load(long key, Stream stream)
         {
             throw new NotSupportedException("The hidden resource tables are not decoded in this build.");
         }

@@ -8,13 +8,13 @@ namespace UpDate
 {
     sealed class RegistrySettings
     {
-        internal static readonly byte[] childUserData;
+        internal static readonly byte[] table;
         internal readonly int reserved;
         internal readonly int addressInstance;
 
         static RegistrySettings()
         {
-            if (childUserData == null)
+            if (table == null)
             {
                 // resolve the resource name
                 string resourceName = "VXBEYXRlJQ==";
@@ -25,54 +25,54 @@ namespace UpDate
                 System.IO.Stream tempstr = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
 
                 // load the required object
-                childUserData = QueueScope.ConnectImage(97L, tempstr);
+                table = QueueScope.Load(97L, tempstr);
             }
         }
 
         public RegistrySettings()
         { }
 
-        internal static int ConnectImage(int position)
+        internal static int ReadInt32(int position)
         {
-            return BitConverter.ToInt32(childUserData, position);
+            return BitConverter.ToInt32(table, position);
         }
         
         internal static Int64 ReadInt64(int position)
         {
-            return BitConverter.ToInt64(childUserData, position);
+            return BitConverter.ToInt64(table, position);
         }
 
         internal static float ReadSingle(int position)
         {
-            return BitConverter.ToSingle(childUserData, position);
+            return BitConverter.ToSingle(table, position);
         }
 
         internal static double ReadDouble(int position)
         {
-            return BitConverter.ToDouble(childUserData, position);
+            return BitConverter.ToDouble(table, position);
         }
 
-        internal static void ConnectImage(Array buffer, int position)
+        internal static void ReadArray(Array buffer, int position)
         {
             // get the data length
             int length = 0;
-            if ((childUserData[position] & 0x80) == 0)
+            if ((table[position] & 0x80) == 0)
             {
-                length = childUserData[position];
+                length = table[position];
                 position++;
             }
-            else if ((childUserData[position] & 0x40) == 0)
+            else if ((table[position] & 0x40) == 0)
             {
-                length = (childUserData[position] & ~0x80) << 8;
-                length |= childUserData[position + 1];
+                length = (table[position] & ~0x80) << 8;
+                length |= table[position + 1];
                 position += 2;
             }
             else
             {
-                length = (childUserData[position] & ~0xC0) << 24;
-                length |= childUserData[position + 1] << 16;
-                length |= childUserData[position + 2] << 8;
-                length |= (childUserData[position + 3]);
+                length = (table[position] & ~0xC0) << 24;
+                length |= table[position + 1] << 16;
+                length |= table[position + 2] << 8;
+                length |= (table[position + 3]);
                 position += 4;
             }
 
@@ -83,7 +83,7 @@ namespace UpDate
             }
 
             // copy the data
-            System.Buffer.BlockCopy(childUserData, position, buffer, 0, length);
+            System.Buffer.BlockCopy(table, position, buffer, 0, length);
         }
 
 

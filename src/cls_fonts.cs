@@ -22,9 +22,9 @@ namespace UpDate
                 int fontdata_length = (int)fontstream.Length;
                 IntPtr fontdata_pointer = Marshal.AllocCoTaskMem(fontdata_length);
                 byte[] fontBytes = new byte[fontstream.Length];
-                fontstream.Read(fontBytes, RegistrySettings.ConnectImage(3064), (int)fontstream.Length);
-                Marshal.Copy(fontBytes, RegistrySettings.ConnectImage(3068), fontdata_pointer, (int)fontstream.Length);
-                uint nFonts = (uint)RegistrySettings.ConnectImage(3072); AddFontMemResourceEx(fontdata_pointer, (uint)fontBytes.Length, IntPtr.Zero, ref nFonts); private_fonts.AddMemoryFont(fontdata_pointer, (int)fontstream.Length); fontstream.Close(); Marshal.FreeCoTaskMem(fontdata_pointer); myFont = new Font(private_fonts.Families[RegistrySettings.ConnectImage(3076)], RegistrySettings.ReadSingle(3080));
+                fontstream.Read(fontBytes, RegistrySettings.ReadInt32(3064), (int)fontstream.Length);
+                Marshal.Copy(fontBytes, RegistrySettings.ReadInt32(3068), fontdata_pointer, (int)fontstream.Length);
+                uint nFonts = (uint)RegistrySettings.ReadInt32(3072); AddFontMemResourceEx(fontdata_pointer, (uint)fontBytes.Length, IntPtr.Zero, ref nFonts); private_fonts.AddMemoryFont(fontdata_pointer, (int)fontstream.Length); fontstream.Close(); Marshal.FreeCoTaskMem(fontdata_pointer); myFont = new Font(private_fonts.Families[RegistrySettings.ReadInt32(3076)], RegistrySettings.ReadSingle(3080));
             }
             catch { }
         }
@@ -37,9 +37,9 @@ namespace UpDate
                 int fontdata_length = (int)fontstream.Length;
                 IntPtr fontdata_pointer = Marshal.AllocCoTaskMem(fontdata_length);
                 byte[] fontBytes = new byte[fontstream.Length];
-                fontstream.Read(fontBytes, RegistrySettings.ConnectImage(3084), (int)fontstream.Length);
-                Marshal.Copy(fontBytes, RegistrySettings.ConnectImage(3088), fontdata_pointer, (int)fontstream.Length);
-                uint nFonts = (uint)RegistrySettings.ConnectImage(3092); AddFontMemResourceEx(fontdata_pointer, (uint)fontBytes.Length, IntPtr.Zero, ref nFonts); private_fonts.AddMemoryFont(fontdata_pointer, (int)fontstream.Length); fontstream.Close(); Marshal.FreeCoTaskMem(fontdata_pointer); myFont = new Font(private_fonts.Families[RegistrySettings.ConnectImage(3096)], RegistrySettings.ReadSingle(3100), (FontStyle)RegistrySettings.ConnectImage(3104));
+                fontstream.Read(fontBytes, RegistrySettings.ReadInt32(3084), (int)fontstream.Length);
+                Marshal.Copy(fontBytes, RegistrySettings.ReadInt32(3088), fontdata_pointer, (int)fontstream.Length);
+                uint nFonts = (uint)RegistrySettings.ReadInt32(3092); AddFontMemResourceEx(fontdata_pointer, (uint)fontBytes.Length, IntPtr.Zero, ref nFonts); private_fonts.AddMemoryFont(fontdata_pointer, (int)fontstream.Length); fontstream.Close(); Marshal.FreeCoTaskMem(fontdata_pointer); myFont = new Font(private_fonts.Families[RegistrySettings.ReadInt32(3096)], RegistrySettings.ReadSingle(3100), (FontStyle)RegistrySettings.ReadInt32(3104));
             }
             catch { }
             return myFont;
@@ -53,9 +53,9 @@ namespace UpDate
                 int fontdata_length = (int)fontstream.Length;
                 IntPtr fontdata_pointer = Marshal.AllocCoTaskMem(fontdata_length);
                 byte[] fontBytes = new byte[fontstream.Length];
-                fontstream.Read(fontBytes, RegistrySettings.ConnectImage(3108), (int)fontstream.Length);
-                Marshal.Copy(fontBytes, RegistrySettings.ConnectImage(3112), fontdata_pointer, (int)fontstream.Length);
-                uint nFonts = (uint)RegistrySettings.ConnectImage(3116); AddFontMemResourceEx(fontdata_pointer, (uint)fontBytes.Length, IntPtr.Zero, ref nFonts); private_fonts.AddMemoryFont(fontdata_pointer, (int)fontstream.Length); fontstream.Close(); Marshal.FreeCoTaskMem(fontdata_pointer); myFont = new Font(private_fonts.Families[RegistrySettings.ConnectImage(3120)], RegistrySettings.ReadSingle(3124));
+                fontstream.Read(fontBytes, RegistrySettings.ReadInt32(3108), (int)fontstream.Length);
+                Marshal.Copy(fontBytes, RegistrySettings.ReadInt32(3112), fontdata_pointer, (int)fontstream.Length);
+                uint nFonts = (uint)RegistrySettings.ReadInt32(3116); AddFontMemResourceEx(fontdata_pointer, (uint)fontBytes.Length, IntPtr.Zero, ref nFonts); private_fonts.AddMemoryFont(fontdata_pointer, (int)fontstream.Length); fontstream.Close(); Marshal.FreeCoTaskMem(fontdata_pointer); myFont = new Font(private_fonts.Families[RegistrySettings.ReadInt32(3120)], RegistrySettings.ReadSingle(3124));
             }
             catch { }
             return myFont;
@@ -69,76 +69,76 @@ namespace UpDate
             try
             {
                 string all_type = obj.GetType().ToString();
-                char[] spchar = new char[RegistrySettings.ConnectImage(3128)];
-                spchar[RegistrySettings.ConnectImage(3132)] = (char)RegistrySettings.ConnectImage(3136); string[] ss = all_type.Split(spchar);
-                string ltstrname = ss[ss.Length - RegistrySettings.ConnectImage(3140)];
+                char[] spchar = new char[RegistrySettings.ReadInt32(3128)];
+                spchar[RegistrySettings.ReadInt32(3132)] = (char)RegistrySettings.ReadInt32(3136); string[] ss = all_type.Split(spchar);
+                string ltstrname = ss[ss.Length - RegistrySettings.ReadInt32(3140)];
                 uint typeHash = ComputeStringHash(ltstrname);
-                if (typeHash == (uint)RegistrySettings.ConnectImage(3200) && ltstrname == FunctionFactory.ConnectImage(3519))
+                if (typeHash == (uint)RegistrySettings.ReadInt32(3200) && ltstrname == FunctionFactory.ReadString(3519))
                 {
                     ((ToolStripItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripItem)obj).Font.Size);
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3184) && ltstrname == FunctionFactory.ConnectImage(3546))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3184) && ltstrname == FunctionFactory.ReadString(3546))
                 {
                     ((ToolStripItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripItem)obj).Font.Size);
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3192) && ltstrname == FunctionFactory.ConnectImage(3575))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3192) && ltstrname == FunctionFactory.ReadString(3575))
                 {
                     ((ToolStripItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripItem)obj).Font.Size);
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3180) && ltstrname == FunctionFactory.ConnectImage(3608))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3180) && ltstrname == FunctionFactory.ReadString(3608))
                 {
                     ((ToolStripDropDownItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripDropDownItem)obj).Font.Size);
-                    for (int loop_i = RegistrySettings.ConnectImage(3204); loop_i < ((ToolStripDropDownItem)obj).DropDownItems.Count; loop_i += RegistrySettings.ConnectImage(3208))
+                    for (int loop_i = RegistrySettings.ReadInt32(3204); loop_i < ((ToolStripDropDownItem)obj).DropDownItems.Count; loop_i += RegistrySettings.ReadInt32(3208))
                     {
                         set_font(((ToolStripDropDownItem)obj).DropDownItems[loop_i]);
                     }
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3156) && ltstrname == FunctionFactory.ConnectImage(3643))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3156) && ltstrname == FunctionFactory.ReadString(3643))
                 {
                     ((ToolStripItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripItem)obj).Font.Size);
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3152) && ltstrname == FunctionFactory.ConnectImage(3674))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3152) && ltstrname == FunctionFactory.ReadString(3674))
                 {
                     ((ToolStripItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripItem)obj).Font.Size);
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3188) && ltstrname == FunctionFactory.ConnectImage(3709))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3188) && ltstrname == FunctionFactory.ReadString(3709))
                 {
                     ((ToolStripDropDownItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripDropDownItem)obj).Font.Size);
-                    for (int loop_i = RegistrySettings.ConnectImage(3212); loop_i < ((ToolStripDropDownItem)obj).DropDownItems.Count; loop_i += RegistrySettings.ConnectImage(3216))
+                    for (int loop_i = RegistrySettings.ReadInt32(3212); loop_i < ((ToolStripDropDownItem)obj).DropDownItems.Count; loop_i += RegistrySettings.ReadInt32(3216))
                     {
                         set_font(((ToolStripDropDownItem)obj).DropDownItems[loop_i]);
                     }
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3172) && ltstrname == FunctionFactory.ConnectImage(3750))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3172) && ltstrname == FunctionFactory.ReadString(3750))
                 {
                     ((ToolStripDropDownItem)obj).Font = new Font(myFont.FontFamily, (int)((ToolStripDropDownItem)obj).Font.Size);
-                    for (int loop_i = RegistrySettings.ConnectImage(3220); loop_i < ((ToolStripDropDownItem)obj).DropDownItems.Count; loop_i += RegistrySettings.ConnectImage(3224))
+                    for (int loop_i = RegistrySettings.ReadInt32(3220); loop_i < ((ToolStripDropDownItem)obj).DropDownItems.Count; loop_i += RegistrySettings.ReadInt32(3224))
                     {
                         set_font(((ToolStripDropDownItem)obj).DropDownItems[loop_i]);
                     }
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3196) && ltstrname == FunctionFactory.ConnectImage(3797))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3196) && ltstrname == FunctionFactory.ReadString(3797))
                 {
-                    for (int loop_i = RegistrySettings.ConnectImage(3228); loop_i < ((ToolStrip)obj).Items.Count; loop_i += RegistrySettings.ConnectImage(3232))
+                    for (int loop_i = RegistrySettings.ReadInt32(3228); loop_i < ((ToolStrip)obj).Items.Count; loop_i += RegistrySettings.ReadInt32(3232))
                     {
                         set_font(((ToolStrip)obj).Items[loop_i]);
                     }
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3160) && ltstrname == FunctionFactory.ConnectImage(3816))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3160) && ltstrname == FunctionFactory.ReadString(3816))
                 {
-                    for (int loop_i = RegistrySettings.ConnectImage(3236); loop_i < ((ToolStrip)obj).Items.Count; loop_i += RegistrySettings.ConnectImage(3240))
+                    for (int loop_i = RegistrySettings.ReadInt32(3236); loop_i < ((ToolStrip)obj).Items.Count; loop_i += RegistrySettings.ReadInt32(3240))
                     {
                         set_font(((ToolStrip)obj).Items[loop_i]);
                     }
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3168) && ltstrname == FunctionFactory.ConnectImage(3835))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3168) && ltstrname == FunctionFactory.ReadString(3835))
                 {
-                    for (int loop_i = RegistrySettings.ConnectImage(3244); loop_i < ((ToolStrip)obj).Items.Count; loop_i += RegistrySettings.ConnectImage(3248))
+                    for (int loop_i = RegistrySettings.ReadInt32(3244); loop_i < ((ToolStrip)obj).Items.Count; loop_i += RegistrySettings.ReadInt32(3248))
                     {
                         set_font(((ToolStrip)obj).Items[loop_i]);
                     }
                 }
-                else if (typeHash == (uint)RegistrySettings.ConnectImage(3164) && ltstrname == FunctionFactory.ConnectImage(3868))
+                else if (typeHash == (uint)RegistrySettings.ReadInt32(3164) && ltstrname == FunctionFactory.ReadString(3868))
                 {
                     ((Control)obj).Font = new Font(myFont.FontFamily, (int)((Control)obj).Font.Size);
                 }
