@@ -55,7 +55,7 @@ namespace UpDate
 				{
 					File.Create(Application.StartupPath + "\\config.ini").Close();
 					StreamWriter writer = new StreamWriter(Application.StartupPath + "\\config.ini");
-					string content = "[Setting]\r\nserver=http://update-server.example/\r\n".Substring(0);
+					string content = "[Setting]\r\nserver=http://update-server.example/\r\n";
 					writer.Write(content);
 					writer.Close();
 				}
@@ -96,20 +96,14 @@ namespace UpDate
 							{
 								string url = servers[index] + fileName;
 								this.textPrg.BackColor = Color.White;
-								TextProgressBar bar = this.textPrg;
-								string prefix = "Checking server ";
-								HttpRequestCachePolicy cachePolicy;
-								int number = index + 1;
-								bar.Text = prefix + number.ToString() + " ...";
+								this.textPrg.Text = "Checking server " + (index + 1) + " ...";
 								if (this.textPrg.Value < 90)
 								{
-									TextProgressBar progress = this.textPrg;
-									progress.Value = progress.Value + 10;
+									this.textPrg.Value += 10;
 								}
 								Application.DoEvents();
 								HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-								cachePolicy = new HttpRequestCachePolicy(HttpRequestCacheLevel.BypassCache);
-								request.CachePolicy = cachePolicy;
+								request.CachePolicy = new HttpRequestCachePolicy(HttpRequestCacheLevel.BypassCache);
 								request.KeepAlive = false;
 								request.Timeout = 1500;
 								request.ReadWriteTimeout = 1500;
@@ -117,7 +111,7 @@ namespace UpDate
 								HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 								HttpStatusCode status = response.StatusCode;
 								response.Close();
-								if ((int)status == 200)
+								if (status == HttpStatusCode.OK)
 								{
 									found = true;
 									this.sDefaultServer = servers[index];
@@ -131,10 +125,7 @@ namespace UpDate
 										StreamReader reader = null;
 										using (reader = new StreamReader(Application.StartupPath + "\\config.ini"))
 										{
-											string content = reader.ReadToEnd().Substring(0);
-											char[] separator = new char[1];
-											separator[0] = '\n';
-											lines = content.Split(separator);
+											lines = reader.ReadToEnd().Split('\n');
 										}
 										if (lines.Length < 4)
 										{
@@ -216,7 +207,7 @@ namespace UpDate
 				{
 					if (sw != null)
 					{
-						((IDisposable)sw).Dispose();
+						sw.Dispose();
 					}
 				}
 			}
@@ -224,7 +215,7 @@ namespace UpDate
 			{
 				if (sr != null)
 				{
-					((IDisposable)sr).Dispose();
+					sr.Dispose();
 				}
 			}
 		}
@@ -236,8 +227,7 @@ namespace UpDate
 			{
 				Application.DoEvents();
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-				HttpRequestCachePolicy cachePolicy = new HttpRequestCachePolicy(HttpRequestCacheLevel.BypassCache);
-				request.CachePolicy = cachePolicy;
+				request.CachePolicy = new HttpRequestCachePolicy(HttpRequestCacheLevel.BypassCache);
 				request.KeepAlive = false;
 				request.Timeout = 1500;
 				request.ReadWriteTimeout = 1500;
@@ -246,7 +236,6 @@ namespace UpDate
 					this.httpWebResponse = (HttpWebResponse)request.GetResponse();
 					Stream responseStream = this.httpWebResponse.GetResponseStream();
 					byte[] buffer = new byte[1024];
-					long contentLength = this.httpWebResponse.ContentLength;
 					Application.DoEvents();
 					MemoryStream memoryStream = new MemoryStream();
 					while (true)
@@ -264,8 +253,7 @@ namespace UpDate
 					memoryStream.Close();
 					if (this.httpWebResponse != null)
 					{
-						HttpStatusCode statusCode = this.httpWebResponse.StatusCode;
-						this.TextBoxValue = statusCode.ToString();
+						this.TextBoxValue = this.httpWebResponse.StatusCode.ToString();
 					}
 				}
 			}
@@ -310,7 +298,7 @@ namespace UpDate
 		{
 			try
 			{
-				IPHostEntry entry = Dns.GetHostEntry("update-server.example");
+				Dns.GetHostEntry("update-server.example");
 				return true;
 			}
 			catch
@@ -323,12 +311,10 @@ namespace UpDate
 		{
 			if (!this.IsDisposed)
 			{
-				IAsyncResult ar = this.BeginInvoke(new MethodInvoker(() =>
+				this.BeginInvoke(new MethodInvoker(() =>
 				{
-					long bytes = e.BytesReceived;
-					double received = double.Parse(bytes.ToString());
-					bytes = e.TotalBytesToReceive;
-					double total = double.Parse(bytes.ToString());
+					double received = e.BytesReceived;
+					double total = e.TotalBytesToReceive;
 					double percent = received / total;
 				}));
 			}
@@ -350,10 +336,7 @@ namespace UpDate
 				StreamReader sr = null;
 				using (sr = new StreamReader(Application.StartupPath + "\\config.ini"))
 				{
-					string content = sr.ReadToEnd().Substring(0);
-					char[] separator = new char[1];
-					separator[0] = '\n';
-					lines = content.Split(separator);
+					lines = sr.ReadToEnd().Split('\n');
 				}
 				if (lines.Length < 4)
 				{
@@ -386,7 +369,7 @@ namespace UpDate
 			{
 				if (web != null)
 				{
-					((IDisposable)web).Dispose();
+					web.Dispose();
 				}
 			}
 		}
@@ -395,7 +378,7 @@ namespace UpDate
 		{
 			if (disposing && components != null)
 			{
-				((IDisposable)components).Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
