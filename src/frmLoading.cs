@@ -220,7 +220,7 @@ namespace UpDate
 			}
 		}
 
-		public void DownloadData_0(string url)
+		public void DownloadToMemory(string url)
 		{
 			this._downloadedData = new byte[0];
 			try
@@ -277,7 +277,7 @@ namespace UpDate
 		public void GetUpdateini()
 		{
 			string fileName = "config.ini";
-			this.DownloadData_0(this.sDefaultServer + fileName);
+			this.DownloadToMemory(this.sDefaultServer + fileName);
 			if (this._downloadedData != null && this._downloadedData.Length != 0)
 			{
 				Application.DoEvents();
