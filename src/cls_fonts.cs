@@ -13,12 +13,13 @@ namespace UpDate
         [DllImport("gdi32.dll")]
         private static extern IntPtr AddFontMemResourceEx(IntPtr pbFont, uint cbFont, IntPtr pdv, [In] ref uint pcFonts); public static PrivateFontCollection private_fonts = new PrivateFontCollection();
         public static Font myFont;
+        private const string FontResource = "UpDate.nazli.ttf";
 
         public static void initialFont()
         {
             try
             {
-                Stream fontstream = typeof(cls_fonts).Assembly.GetManifestResourceStream("UpDate.nazli.ttf");
+                Stream fontstream = typeof(cls_fonts).Assembly.GetManifestResourceStream(FontResource);
                 int fontdata_length = (int)fontstream.Length;
                 IntPtr fontdata_pointer = Marshal.AllocCoTaskMem(fontdata_length);
                 byte[] fontBytes = new byte[fontstream.Length];
@@ -33,7 +34,7 @@ namespace UpDate
         {
             try
             {
-                Stream fontstream = typeof(cls_fonts).Assembly.GetManifestResourceStream("UpDate.nazli.ttf");
+                Stream fontstream = typeof(cls_fonts).Assembly.GetManifestResourceStream(FontResource);
                 int fontdata_length = (int)fontstream.Length;
                 IntPtr fontdata_pointer = Marshal.AllocCoTaskMem(fontdata_length);
                 byte[] fontBytes = new byte[fontstream.Length];
@@ -49,7 +50,7 @@ namespace UpDate
         {
             try
             {
-                Stream fontstream = typeof(cls_fonts).Assembly.GetManifestResourceStream("UpDate.nazli.ttf");
+                Stream fontstream = typeof(cls_fonts).Assembly.GetManifestResourceStream(FontResource);
                 int fontdata_length = (int)fontstream.Length;
                 IntPtr fontdata_pointer = Marshal.AllocCoTaskMem(fontdata_length);
                 byte[] fontBytes = new byte[fontstream.Length];
